@@ -101,7 +101,7 @@ namespace Coastal {
                 return _FrameCount;
             }
             set {
-                if (FrameCount < 1)
+                if (value < 1)
                     throw new ArithmeticException("WaveSurface FrameCount Value is less than or equal to 0.");
                 _FrameCount = value;
             }
@@ -304,10 +304,10 @@ namespace Coastal {
                         c_g = Functions.GroupVelosity(h, T, L, k, c);
                         for (int z = 0; z < DepthCount; z++) {
                             for (int t = 0; t < FrameCount; t++) {
-                                float[] v_xz = Functions.ParticleVelocites(ω, H, k, (z) * -δz, h, x, t * Time.δt);
-                                float[] A_xz = Functions.VelocityAmplitudes(ω, H, k, (z) * -δz, h);
+                                float[] v_xz = Functions.ParticleVelocites(ω, this.H, k, (z) * -δz, h, x, t * Time.δt);
+                                float[] A_xz = Functions.VelocityAmplitudes(ω, this.H, k, (z) * -δz, h);
                                 float Cp_z = Functions.PressureCoefficient(k, (z) * -δz, h);
-                                float η = Functions.SinusoidalWaveShape(H, k, x, ω, t * Time.δt);
+                                float η = Functions.SinusoidalWaveShape(this.H, k, x, ω, t * Time.δt);
                                 float δp = Functions.DynamicPressure(η, Cp_z);
                                 WetPoints[z][t] = new WetPoint(t * Time.δt, x, 0, (z) * -δz, v_xz[0], v_xz[1], A_xz[0], A_xz[1], Cp_z, δp, ColorR, ColorG, ColorB, ColorA);
                             }
@@ -324,7 +324,7 @@ namespace Coastal {
                 // A dry point (h ≤ 0) has zero height, length and speeds and a fully transparent
                 // colour. Its f, ω, k, K_s and K_r are left at their defaults.
                 try {
-                    H = 0;
+                    this.H = 0;
                     L = 0;
                     c = 0;
                     c_g = 0;

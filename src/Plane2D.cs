@@ -61,9 +61,9 @@ namespace Coastal {
       int totalPoints = Depths.Length;
       try {
         DepthPoints = new DepthPoint[totalPoints];
-        // The seaward point gets δx of zero, a factor of 1 and a reference group velocity of
-        // 0.7803884 × T, matching Plane1D.
-        DepthPoints[0] = new DepthPoint(H, T, θ, Depths[0], 0, 1f, 0.7803884f * T, 0);
+        // The seaward point gets δx of zero, the plane's δz, x = Offset and a reference group
+        // velocity of 0.7803884 × T, matching Plane1D.
+        DepthPoints[0] = new DepthPoint(H, T, θ, Depths[0], 0, δz, 0.7803884f * T, Offset);
         for (int i = 1; i < totalPoints; i++) {
           DepthPoints[i] = new DepthPoint(DepthPoints[i - 1].H,
                                              DepthPoints[i - 1].T,
@@ -75,9 +75,7 @@ namespace Coastal {
                                              i * δx + Offset);
         }
       } catch (Exception e) {
-        // The message prefix reads Plane1D, so search logs for that text when tracing Plane2D
-        // failures.
-        throw new Exception("Plane1D.GenerateArray: " + e.Message + " H:" + H + " T:" + T + " θ:" + θ + " totalPoints:" + totalPoints);
+        throw new Exception("Plane2D.GenerateArray: " + e.Message + " H:" + H + " T:" + T + " θ:" + θ + " totalPoints:" + totalPoints);
       }
     }
   }

@@ -28,9 +28,6 @@ namespace Coastal {
     // Direction
     private float _ψ;
 
-    /// <summary>
-    /// Starts at 1 so the FrameCount setter check passes on first assignment.
-    /// </summary>
     private int var_FrameCount = 1;
 
     private WetPoint[] _WetPoints;
@@ -115,9 +112,7 @@ namespace Coastal {
         return var_FrameCount;
       }
       set {
-        // Checks the current value, not the incoming one, so a zero or negative value is stored
-        // whenever the current count is at least 1.
-        if (FrameCount < 1) {
+        if (value < 1) {
           throw new System.ArithmeticException("WaveSurface FrameCount Value is less than or equal to 0.");
         } else {
           var_FrameCount = value;
@@ -280,10 +275,10 @@ namespace Coastal {
             this.c_g = Functions.GroupVelosity(h, T, this.L, this.k, this.c);
             for (int i = 0; i < this.FrameCount; i++) {
               // Uses the shoaled H for particle motion and surface shape.
-              float[] vel = Functions.ParticleVelocites(this.ω, H, this.k, 0, this.h, x, (float)i * Time.δt);
-              float[] amps = Functions.VelocityAmplitudes(this.ω, H, this.k, 0, this.h);
+              float[] vel = Functions.ParticleVelocites(this.ω, this.H, this.k, 0, this.h, x, (float)i * Time.δt);
+              float[] amps = Functions.VelocityAmplitudes(this.ω, this.H, this.k, 0, this.h);
               float K_p = Functions.PressureCoefficient(this.k, 0, this.h);
-              float w_shape = Functions.SinusoidalWaveShape(H, this.k, x, this.ω, (float)i * Time.δt);
+              float w_shape = Functions.SinusoidalWaveShape(this.H, this.k, x, this.ω, (float)i * Time.δt);
               float p = Functions.DynamicPressure(w_shape, K_p);
               this.WetPoints[i] = new WetPoint(
                   (float)i * Time.δt, x, 0, 0,           // time
@@ -300,7 +295,7 @@ namespace Coastal {
       } else {
         try {
           // H set to zero here also passes zero height to every point further along the profile.
-          H = 0f;
+          this.H = 0f;
           this.L = 0f;
           this.c = 0f;
           this.c_g = 0f;

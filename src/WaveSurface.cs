@@ -83,7 +83,7 @@ namespace Coastal {
         return var_FrameCount;
       }
       set {
-        if (FrameCount < 1) {
+        if (value < 1) {
           throw new System.ArithmeticException("WaveSurface FrameCount Value is less than or equal to 0.");
         } else {
           var_FrameCount = value;

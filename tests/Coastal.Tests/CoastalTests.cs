@@ -62,6 +62,37 @@ namespace Coastal.Tests {
     }
 
     [Fact]
+    public void DryPointZeroesHeightForTheRestOfTheProfile() {
+      Plane1D plane = new Plane1D(2, T, 180, 10, new float[] { 10f, 0f, 1f }, 0, 0);
+      Assert.Equal(0f, plane.SurfacePoints[1].H);
+      Assert.Equal(0f, plane.SurfacePoints[2].H);
+      Plane2D plane2D = new Plane2D(2, T, 180, 10, 1, new float[] { 10f, 0f, 1f }, 0, 0);
+      Assert.Equal(0f, plane2D.DepthPoints[1].H);
+      Assert.Equal(0f, plane2D.DepthPoints[2].H);
+    }
+
+    [Fact]
+    public void IntermediatePointMovesWithItsShoaledHeight() {
+      SurfacePoint p = new SurfacePoint(2, T, 180, 10, 0, c_g0, 0);
+      // (H_s/2) ω cosh(kh) / sinh(kh), H_s = 2 √(c_g0 / 7.1775) = 1.8653 m.
+      Assert.Equal(1.0322, p.WetPoints[0].u, 1e-3);
+      Assert.Equal(1.0322, new DepthPoint(2, T, 180, 10, 0, 1, c_g0, 0).WetPoints[0][0].u, 1e-3);
+    }
+
+    [Fact]
+    public void FirstPointStandsAtOffset() {
+      Assert.Equal(100f, new Plane1D(2, T, 180, 10, new float[] { 10f, 8f }, 0, 100).SurfacePoints[0].WetPoints[0].x);
+      Assert.Equal(100f, new Plane2D(2, T, 180, 10, 2, new float[] { 10f, 8f }, 0, 100).DepthPoints[0].WetPoints[0][0].x);
+    }
+
+    [Fact]
+    public void PeriodShorterThanAFrameThrows() {
+      Assert.Throws<ArithmeticException>(() => new SurfacePoint(2, 0.01f, 180, 10, 0, c_g0, 0));
+      Assert.Throws<ArithmeticException>(() => new DepthPoint(2, 0.01f, 180, 10, 0, 1, c_g0, 0));
+      Assert.Contains("FrameCount", Assert.Throws<Exception>(() => new WaveSurface(2, 0.01f, 180, 10, 0)).Message);
+    }
+
+    [Fact]
     public void Plane1DWrapsAnEmptyDepthArray() {
       Exception e = Assert.Throws<Exception>(() => new Plane1D(2, T, 180, 10, new float[0], 0, 0));
       Assert.StartsWith("Plane1D.GenerateArray:", e.Message);
@@ -81,6 +112,13 @@ namespace Coastal.Tests {
       Assert.Equal(2, plane.DepthPoints.Length);
       Assert.Equal(4, plane.DepthPoints[1].WetPoints.Length);
       Assert.Equal(-2f, plane.DepthPoints[1].WetPoints[1][0].z);
+      Assert.Equal(-2f, plane.DepthPoints[0].WetPoints[1][0].z);
+    }
+
+    [Fact]
+    public void Plane2DWrapsAnEmptyDepthArray() {
+      Exception e = Assert.Throws<Exception>(() => new Plane2D(2, T, 180, 10, 2, new float[0], 0, 0));
+      Assert.StartsWith("Plane2D.GenerateArray:", e.Message);
     }
 
     [Fact]
