@@ -122,6 +122,13 @@ namespace Coastal.Tests {
     }
 
     [Fact]
+    public void DeepPointVelocityStaysFiniteWherekhIsLarge() {
+      // h = 4000 m, T = 4 s: kh ≈ 1006, so cosh(kh) / sinh(kh) → 1 and u = (H/2) ω = π/2.
+      DepthPoint p = new DepthPoint(2, 4, 180, 4000, 0, 100, 0.7803884f * 4, 0);
+      Assert.Equal(1.5708, p.WetPoints[0][0].u, 1e-3);
+    }
+
+    [Fact]
     public void WaveLengthExactConvergesInDeepAndShallowWater() {
       Assert.Equal(24.790, Functions.WaveLengthExact(1f, T, 1f), 1e-3);
       Assert.Equal(99.889, Functions.WaveLengthExact(1f, T, 100f), 1e-3);
