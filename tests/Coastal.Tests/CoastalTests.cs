@@ -93,9 +93,11 @@ namespace Coastal.Tests {
     }
 
     [Fact]
-    public void Plane1DWrapsAnEmptyDepthArray() {
+    public void PlanesWrapAnEmptyDepthArrayUnderTheirOwnName() {
       Exception e = Assert.Throws<Exception>(() => new Plane1D(2, T, 180, 10, new float[0], 0, 0));
       Assert.StartsWith("Plane1D.GenerateArray:", e.Message);
+      e = Assert.Throws<Exception>(() => new Plane2D(2, T, 180, 10, 2, new float[0], 0, 0));
+      Assert.StartsWith("Plane2D.GenerateArray:", e.Message);
     }
 
     [Fact]
@@ -113,12 +115,6 @@ namespace Coastal.Tests {
       Assert.Equal(4, plane.DepthPoints[1].WetPoints.Length);
       Assert.Equal(-2f, plane.DepthPoints[1].WetPoints[1][0].z);
       Assert.Equal(-2f, plane.DepthPoints[0].WetPoints[1][0].z);
-    }
-
-    [Fact]
-    public void Plane2DWrapsAnEmptyDepthArray() {
-      Exception e = Assert.Throws<Exception>(() => new Plane2D(2, T, 180, 10, 2, new float[0], 0, 0));
-      Assert.StartsWith("Plane2D.GenerateArray:", e.Message);
     }
 
     [Fact]
