@@ -203,8 +203,8 @@ namespace Coastal {
             // frames.
             FrameCount = (int)(T * Time.fps);
             // Rows are truncated, so the bottom may have no row. For example, h = 10 and δz = 3
-            // gives 3 rows, at 0, -3 and -6.
-            DepthCount = (int)(h / δz);
+            // gives 3 rows, at 0, -3 and -6. A dry point (h ≤ 0) gets no rows.
+            DepthCount = Math.Max((int)(h / δz), 0);
             // The grid is allocated before the depth test so that the dry branch fills the same
             // shape. With h = 0, DepthCount is 0 and the grid has no rows.
             WetPoints = new WetPoint[DepthCount][];

@@ -248,7 +248,7 @@ namespace Coastal {
       try {
         // Row count is h / δz truncated, e.g. h = 41 and δz = 1 give 41 rows from z = 0 down to z
         // = −40; h of zero or less gives no rows.
-        this.WetPoints = new WetPoint[(int)(this.h / this.δz), this.FrameCount];
+        this.WetPoints = new WetPoint[Math.Max((int)(this.h / this.δz), 0), this.FrameCount];
         for (int i = 0; i < (int)(this.h / δz); i++) {
           for (int j = 0; j < this.FrameCount; j++) {
             // Depth goes downward as negative z; time per frame is j / fps.

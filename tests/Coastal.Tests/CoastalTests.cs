@@ -32,10 +32,11 @@ namespace Coastal.Tests {
     [Fact]
     public void WavePlaneSizesEachDepthGridFromItsOwnDepth() {
       WavePlane plane = new WavePlane(2, T, 180, 10, 0, 0, 100, 10, 1);
-      plane.InputDepths(new float[] { 10f, 4f });
-      Assert.Equal(2, plane.WaveDepths.Length);
+      plane.InputDepths(new float[] { 10f, 4f, -2f });
+      Assert.Equal(3, plane.WaveDepths.Length);
       Assert.Equal(10, plane.WaveDepths[0].WetPoints.GetLength(0));
       Assert.Equal(4, plane.WaveDepths[1].WetPoints.GetLength(0));
+      Assert.Equal(0, plane.WaveDepths[2].WetPoints.GetLength(0));
     }
 
     [Fact]
@@ -66,9 +67,11 @@ namespace Coastal.Tests {
       Plane1D plane = new Plane1D(2, T, 180, 10, new float[] { 10f, 0f, 1f }, 0, 0);
       Assert.Equal(0f, plane.SurfacePoints[1].H);
       Assert.Equal(0f, plane.SurfacePoints[2].H);
-      Plane2D plane2D = new Plane2D(2, T, 180, 10, 1, new float[] { 10f, 0f, 1f }, 0, 0);
+      Plane2D plane2D = new Plane2D(2, T, 180, 10, 1, new float[] { 10f, 0f, 1f, -3f }, 0, 0);
       Assert.Equal(0f, plane2D.DepthPoints[1].H);
       Assert.Equal(0f, plane2D.DepthPoints[2].H);
+      // Land above the still water (h = -3 m) is dry too and has no rows.
+      Assert.Empty(plane2D.DepthPoints[3].WetPoints);
     }
 
     [Fact]
