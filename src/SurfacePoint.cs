@@ -28,7 +28,7 @@ namespace Coastal {
     // Direction
     private float _ψ;
 
-    private int var_FrameCount = 1;
+    private int _FrameCount = 1;
 
     private WetPoint[] _WetPoints;
     private float _ColorR;
@@ -109,13 +109,13 @@ namespace Coastal {
     }
     public int FrameCount {
       get {
-        return var_FrameCount;
+        return _FrameCount;
       }
       set {
         if (value < 1) {
           throw new System.ArithmeticException("WaveSurface FrameCount Value is less than or equal to 0.");
         } else {
-          var_FrameCount = value;
+          _FrameCount = value;
         }
       }
     }

@@ -17,7 +17,7 @@ namespace Coastal {
     // Group wave velocity
     private float _c_g;
 
-    private int var_FrameCount = 1;
+    private int _FrameCount = 1;
 
     // Position at x-axis
     private float _Px;
@@ -80,13 +80,13 @@ namespace Coastal {
     }
     public int FrameCount {
       get {
-        return var_FrameCount;
+        return _FrameCount;
       }
       set {
         if (value < 1) {
           throw new System.ArithmeticException("WaveSurface FrameCount Value is less than or equal to 0.");
         } else {
-          var_FrameCount = value;
+          _FrameCount = value;
         }
       }
     }
