@@ -218,7 +218,7 @@ namespace Coastal {
                     L = Functions.WaveLengthExact(1, T, h);
                     // h/L above 0.5 is deep water. Below 0.05 is shallow water. Anything in
                     // between is intermediate.
-                    if (((h) / (L)) > 0.5) {
+                    if (h / L > 0.5) {
                         // Deep Wave
                         L = Functions.WaveLengthDeep(T);
                         f = Functions.AverageFrequency(T);
@@ -240,18 +240,18 @@ namespace Coastal {
                             for (int t = 0; t < FrameCount; t++) {
                                 // Row z sits at elevation -z·δz, with 0 at the still-water
                                 // surface. Frame t is at time t·δt.
-                                float[] v_xz = Functions.ParticleVelocites(ω, H, k, (z) * -δz, h, x, t * Time.δt);
-                                float[] A_xz = Functions.VelocityAmplitudes(ω, H, k, (z) * -δz, h);
-                                float Cp_z = Functions.PressureCoefficient(k, (z) * -δz, h);
+                                float[] v_xz = Functions.ParticleVelocites(ω, H, k, z * -δz, h, x, t * Time.δt);
+                                float[] A_xz = Functions.VelocityAmplitudes(ω, H, k, z * -δz, h);
+                                float Cp_z = Functions.PressureCoefficient(k, z * -δz, h);
                                 float η = Functions.SinusoidalWaveShape(H, k, x, ω, t * Time.δt);
                                 // Dynamic pressure is the surface elevation η at this x and time,
                                 // scaled by the depth coefficient of this row.
                                 float δp = Functions.DynamicPressure(η, Cp_z);
-                                WetPoints[z][t] = new WetPoint(t * Time.δt, x, 0, (z) * -δz, v_xz[0], v_xz[1], A_xz[0], A_xz[1], Cp_z, δp, ColorR, ColorG, ColorB, ColorA);
+                                WetPoints[z][t] = new WetPoint(t * Time.δt, x, 0, z * -δz, v_xz[0], v_xz[1], A_xz[0], A_xz[1], Cp_z, δp, ColorR, ColorG, ColorB, ColorA);
                             }
                         }
                     }
-                    else if (((h) / (L)) < 0.05) {
+                    else if (h / L < 0.05) {
                         // Shallow Wave
                         L = Functions.WaveLengthShallow(T, h);
                         f = Functions.AverageFrequency(T);
@@ -267,12 +267,12 @@ namespace Coastal {
                         ColorA = 0.5f;
                         for (int z = 0; z < DepthCount; z++) {
                             for (int t = 0; t < FrameCount; t++) {
-                                float[] v_xz = Functions.ParticleVelocites(ω, H, k, (z) * -δz, h, x, t * Time.δt);
-                                float[] A_xz = Functions.VelocityAmplitudes(ω, H, k, (z) * -δz, h);
-                                float Cp_z = Functions.PressureCoefficient(k, (z) * -δz, h);
+                                float[] v_xz = Functions.ParticleVelocites(ω, H, k, z * -δz, h, x, t * Time.δt);
+                                float[] A_xz = Functions.VelocityAmplitudes(ω, H, k, z * -δz, h);
+                                float Cp_z = Functions.PressureCoefficient(k, z * -δz, h);
                                 float η = Functions.SinusoidalWaveShape(H, k, x, ω, t * Time.δt);
                                 float δp2 = Functions.DynamicPressure(η, Cp_z);
-                                WetPoints[z][t] = new WetPoint(t * Time.δt, x, 0, (z) * -δz, v_xz[0], v_xz[1], A_xz[0], A_xz[1], Cp_z, δp2, ColorR, ColorG, ColorB, ColorA);
+                                WetPoints[z][t] = new WetPoint(t * Time.δt, x, 0, z * -δz, v_xz[0], v_xz[1], A_xz[0], A_xz[1], Cp_z, δp2, ColorR, ColorG, ColorB, ColorA);
                             }
                         }
                     }
@@ -304,12 +304,12 @@ namespace Coastal {
                         c_g = Functions.GroupVelosity(h, T, L, k, c);
                         for (int z = 0; z < DepthCount; z++) {
                             for (int t = 0; t < FrameCount; t++) {
-                                float[] v_xz = Functions.ParticleVelocites(ω, this.H, k, (z) * -δz, h, x, t * Time.δt);
-                                float[] A_xz = Functions.VelocityAmplitudes(ω, this.H, k, (z) * -δz, h);
-                                float Cp_z = Functions.PressureCoefficient(k, (z) * -δz, h);
+                                float[] v_xz = Functions.ParticleVelocites(ω, this.H, k, z * -δz, h, x, t * Time.δt);
+                                float[] A_xz = Functions.VelocityAmplitudes(ω, this.H, k, z * -δz, h);
+                                float Cp_z = Functions.PressureCoefficient(k, z * -δz, h);
                                 float η = Functions.SinusoidalWaveShape(this.H, k, x, ω, t * Time.δt);
                                 float δp = Functions.DynamicPressure(η, Cp_z);
-                                WetPoints[z][t] = new WetPoint(t * Time.δt, x, 0, (z) * -δz, v_xz[0], v_xz[1], A_xz[0], A_xz[1], Cp_z, δp, ColorR, ColorG, ColorB, ColorA);
+                                WetPoints[z][t] = new WetPoint(t * Time.δt, x, 0, z * -δz, v_xz[0], v_xz[1], A_xz[0], A_xz[1], Cp_z, δp, ColorR, ColorG, ColorB, ColorA);
                             }
                         }
                     }

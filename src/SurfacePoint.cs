@@ -207,13 +207,13 @@ namespace Coastal {
             this.ColorB = 0f;
             this.ColorA = 0.5f;
             for (int i = 0; i < this.FrameCount; i++) {
-              float[] vel = Functions.ParticleVelocites(this.ω, this.H, this.k, 0, this.h, x, (float)i * Time.δt);
+              float[] vel = Functions.ParticleVelocites(this.ω, this.H, this.k, 0, this.h, x, i * Time.δt);
               float[] amps = Functions.VelocityAmplitudes(this.ω, this.H, this.k, 0, this.h);
               float K_p = Functions.PressureCoefficient(this.k, 0, this.h);
-              float w_shape = Functions.SinusoidalWaveShape(this.H, this.k, x, this.ω, (float)i * Time.δt);
+              float w_shape = Functions.SinusoidalWaveShape(this.H, this.k, x, this.ω, i * Time.δt);
               float p = Functions.DynamicPressure(w_shape, K_p);
               this.WetPoints[i] = new WetPoint(
-                  (float)i * Time.δt, x, 0, 0,           // time
+                  i * Time.δt, x, 0, 0,                  // time
                   vel[0], vel[1],                        // velocity
                   amps[0], amps[1],                      // horizontal, vertical amplitude
                   K_p, p,                                // depth pressure reduction factor
@@ -235,13 +235,13 @@ namespace Coastal {
             this.ColorA = 0.5f;
             float velResolution = this.c / Time.fps;
             for (int i = 0; i < this.FrameCount; i++) {
-              float[] vel = Functions.ParticleVelocites(this.ω, this.H, this.k, 0, this.h, x, (float)i * Time.δt);
+              float[] vel = Functions.ParticleVelocites(this.ω, this.H, this.k, 0, this.h, x, i * Time.δt);
               float[] amps = Functions.VelocityAmplitudes(this.ω, this.H, this.k, 0, this.h);
               float K_p = Functions.PressureCoefficient(this.k, 0, this.h);
-              float w_shape = Functions.SinusoidalWaveShape(this.H, this.k, x, this.ω, (float)i * Time.δt);
+              float w_shape = Functions.SinusoidalWaveShape(this.H, this.k, x, this.ω, i * Time.δt);
               float p = Functions.DynamicPressure(w_shape, K_p);
               this.WetPoints[i] = new WetPoint(
-                  (float)i * Time.δt, x, 0, 0,           // time
+                  i * Time.δt, x, 0, 0,                  // time
                   vel[0], vel[1],                        // velocity
                   amps[0], amps[1],                      // horizontal, vertical amplitude
                   K_p, p,                                // depth pressure reduction factor
@@ -275,13 +275,13 @@ namespace Coastal {
             this.c_g = Functions.GroupVelosity(h, T, this.L, this.k, this.c);
             for (int i = 0; i < this.FrameCount; i++) {
               // Uses the shoaled H for particle motion and surface shape.
-              float[] vel = Functions.ParticleVelocites(this.ω, this.H, this.k, 0, this.h, x, (float)i * Time.δt);
+              float[] vel = Functions.ParticleVelocites(this.ω, this.H, this.k, 0, this.h, x, i * Time.δt);
               float[] amps = Functions.VelocityAmplitudes(this.ω, this.H, this.k, 0, this.h);
               float K_p = Functions.PressureCoefficient(this.k, 0, this.h);
-              float w_shape = Functions.SinusoidalWaveShape(this.H, this.k, x, this.ω, (float)i * Time.δt);
+              float w_shape = Functions.SinusoidalWaveShape(this.H, this.k, x, this.ω, i * Time.δt);
               float p = Functions.DynamicPressure(w_shape, K_p);
               this.WetPoints[i] = new WetPoint(
-                  (float)i * Time.δt, x, 0, 0,           // time
+                  i * Time.δt, x, 0, 0,                  // time
                   vel[0], vel[1],                        // velocity
                   amps[0], amps[1],                      // horizontal, vertical amplitude
                   K_p, p,                                // depth pressure reduction factor
@@ -305,7 +305,7 @@ namespace Coastal {
           this.ColorA = 0f;
           for (int i = 0; i < this.FrameCount; i++) {
             this.WetPoints[i] = new WetPoint(
-                (float)i * Time.δt, x, 0, 0,           // time
+                i * Time.δt, x, 0, 0,                  // time
                 0f, 0f,                 // velocity
                 0f, 0f,                 // horizontal, vertical amplitude
                 0f, 0f,                 // depth pressure reduction factor

@@ -252,13 +252,13 @@ namespace Coastal {
         for (int i = 0; i < (int)(this.h / δz); i++) {
           for (int j = 0; j < this.FrameCount; j++) {
             // Depth goes downward as negative z; time per frame is j / fps.
-            float[] vel = Functions.ParticleVelocites(this.ω, this.H, this.k, i * -this.δz, this.h, this.Px, (float)j / Time.fps);
+            float[] vel = Functions.ParticleVelocites(this.ω, this.H, this.k, i * -this.δz, this.h, this.Px, j / Time.fps);
             float[] amps = Functions.VelocityAmplitudes(this.ω, this.H, this.k, i * -this.δz, this.h);
             float K_p = Functions.PressureCoefficient(this.k, i * -this.δz, this.h);
-            float w_shape = Functions.SinusoidalWaveShape(this.H, this.k, this.Px, this.ω, (float)j / Time.fps);
+            float w_shape = Functions.SinusoidalWaveShape(this.H, this.k, this.Px, this.ω, j / Time.fps);
             float p = Functions.DynamicPressure(w_shape, K_p);
             this.WetPoints[i, j] = new WetPoint(
-                (float)j / Time.fps, 0, 0, i * -this.δz,           // time
+                j / Time.fps, 0, 0, i * -this.δz,                  // time
                 vel[0], vel[1] + (i * -this.δz),                        // velocity
                 amps[0], amps[1] + (i * -this.δz),                      // horizontal, vertical amplitude
                 K_p, p,                                // depth pressure reduction factor
