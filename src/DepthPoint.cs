@@ -271,8 +271,8 @@ namespace Coastal {
                                 float[] A_xz = Functions.VelocityAmplitudes(ω, H, k, z * -δz, h);
                                 float Cp_z = Functions.PressureCoefficient(k, z * -δz, h);
                                 float η = Functions.SinusoidalWaveShape(H, k, x, ω, t * Time.δt);
-                                float δp2 = Functions.DynamicPressure(η, Cp_z);
-                                WetPoints[z][t] = new WetPoint(t * Time.δt, x, 0, z * -δz, v_xz[0], v_xz[1], A_xz[0], A_xz[1], Cp_z, δp2, ColorR, ColorG, ColorB, ColorA);
+                                float δp = Functions.DynamicPressure(η, Cp_z);
+                                WetPoints[z][t] = new WetPoint(t * Time.δt, x, 0, z * -δz, v_xz[0], v_xz[1], A_xz[0], A_xz[1], Cp_z, δp, ColorR, ColorG, ColorB, ColorA);
                             }
                         }
                     }

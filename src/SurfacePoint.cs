@@ -233,7 +233,6 @@ namespace Coastal {
             this.ColorG = 0f;
             this.ColorB = 0f;
             this.ColorA = 0.5f;
-            float velResolution = this.c / Time.fps;
             for (int i = 0; i < this.FrameCount; i++) {
               float[] vel = Functions.ParticleVelocites(this.ω, this.H, this.k, 0, this.h, x, i * Time.δt);
               float[] amps = Functions.VelocityAmplitudes(this.ω, this.H, this.k, 0, this.h);
