@@ -53,8 +53,8 @@ namespace Coastal {
         int totalPoints = Depths.Length;
         SurfacePoints = new SurfacePoint[totalPoints];
         // The first point has δx of zero, stands at x = Offset and takes the open-sea H; its
-        // reference group velocity is 0.7803884 × T.
-        SurfacePoints[0] = new SurfacePoint(H, T, θ, Depths[0], 0, 0.7803884f * T, Offset);
+        // reference group velocity is the deep-water one, g T / 4π.
+        SurfacePoints[0] = new SurfacePoint(H, T, θ, Depths[0], 0, Functions.GroupVelosityDeep(T), Offset);
         for (int i = 1; i < totalPoints; i++) {
           // Each point inherits H, T and θ from its neighbour, so a shoaled height carries on to
           // every later point.

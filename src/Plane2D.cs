@@ -62,8 +62,8 @@ namespace Coastal {
       try {
         DepthPoints = new DepthPoint[totalPoints];
         // The seaward point gets δx of zero, the plane's δz, x = Offset and a reference group
-        // velocity of 0.7803884 × T, matching Plane1D.
-        DepthPoints[0] = new DepthPoint(H, T, θ, Depths[0], 0, δz, 0.7803884f * T, Offset);
+        // velocity of g T / 4π, the deep-water one, matching Plane1D.
+        DepthPoints[0] = new DepthPoint(H, T, θ, Depths[0], 0, δz, Functions.GroupVelosityDeep(T), Offset);
         for (int i = 1; i < totalPoints; i++) {
           DepthPoints[i] = new DepthPoint(DepthPoints[i - 1].H,
                                              DepthPoints[i - 1].T,

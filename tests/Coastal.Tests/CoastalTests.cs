@@ -9,7 +9,7 @@ namespace Coastal.Tests {
   /// </summary>
   public class CoastalTests {
     const float T = 8f;
-    const float c_g0 = 0.7803884f * T;
+    static readonly float c_g0 = Functions.GroupVelosityDeep(T);
 
     [Fact]
     public void WaveSurfaceWorksOutLengthSpeedsAndFrames() {
@@ -123,7 +123,7 @@ namespace Coastal.Tests {
     [Fact]
     public void DeepPointVelocityStaysFiniteWherekhIsLarge() {
       // h = 4000 m, T = 4 s: kh ≈ 1006, so cosh(kh) / sinh(kh) → 1 and u = (H/2) ω = π/2.
-      DepthPoint p = new DepthPoint(2, 4, 180, 4000, 0, 100, 0.7803884f * 4, 0);
+      DepthPoint p = new DepthPoint(2, 4, 180, 4000, 0, 100, Functions.GroupVelosityDeep(4), 0);
       Assert.Equal(1.5708, p.WetPoints[0][0].u, 1e-3);
     }
 
